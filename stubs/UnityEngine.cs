@@ -38,7 +38,7 @@ namespace UnityEngine {
 		}
 
 		static IEnumerable<MonoBehaviour> running(){
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+			return Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 		}
 
 		// One frame of 0.02 s: Start, FixedUpdate, Update, coroutines, then destroys and a level load.
