@@ -46,13 +46,13 @@ public static class Program {
 			button("Result", null, () => level.totostage("result"));
 		});
 		for(int w = 1; w <= 5; w++){
-			string world = "World" + w;
-			Host.Scene(world, () => {
-				GameObject select = make(world);
+			int world = w;
+			Host.Scene("World" + world, () => {
+				GameObject select = make("World" + world);
 				select.AddComponent<StageSelect>();
 				Transform content = make("Content", make("ScrollRect", select.transform).transform).transform;
 				for(int s = 1; s <= 8; s++){
-					Transform b = button("Stage_" + world.Substring(5) + "-" + s, content, null);
+					Transform b = button("Stage_" + world + "-" + s, content, null);
 					label("Text", b);
 					label("highText (1)", make("highText", b).transform);
 					label("rankText (1)", make("rankText", b).transform);
