@@ -78,7 +78,7 @@ public class LevelSelect : MonoBehaviour {
 		
 		void stopMenu (int i){
 				Text btnText = ret_mago [i].transform.GetChild (0).gameObject.GetComponent<Text> ();
-				btnText.text = "???".ToString ();
+				btnText.text = "???";
 
 				Button btn = ret_mago [i].GetComponent<Button> ();
 				// The button is disabled and labelled "???", so clicks do nothing.

@@ -103,7 +103,7 @@ public class StageSelect : MonoBehaviour {
 			rank.text = null_rank;
 		}else{
 			score.text = f+"";
-			rank.text = r+"";
+			rank.text = r;
 		}
 	}
 	
