@@ -21,7 +21,7 @@ public class BlockCheck : MonoBehaviour {
 	float time;
 	
 	//true = clear or failer
-	bool onon;
+	bool ended;
 
 	// Use this for initialization
 	void Start () {
@@ -101,16 +101,16 @@ public class BlockCheck : MonoBehaviour {
 	//クリアーすると表示
 	//クリアー時に１回しか反応しないようにしています
 	public void to_finished(){
-		// onon makes the result or game over message send only once.
-		if(!onon){
-			onon = true;
+		// ended makes the result or game over message send only once.
+		if(!ended){
+			ended = true;
 			SendMessage("setMessage","RESULT");
 		}
 	}
 
 	public void to_gameover(){
-		if(!onon){
-			onon = true;
+		if(!ended){
+			ended = true;
 			SendMessage("setMessage","gameover");
 		}
 	
@@ -121,8 +121,8 @@ public class BlockCheck : MonoBehaviour {
 	/// Game over when f exceeds the remaining time.
 	/// </summary>
 	public void checkGameover(float f){
-		if(f > timeLimit && !onon){
-			onon = true;
+		if(f > timeLimit && !ended){
+			ended = true;
 			SendMessage("setMessage","gameover");
 		}
 	}
