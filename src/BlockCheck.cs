@@ -36,10 +36,8 @@ public class BlockCheck : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		float a = Mathf.Round(score_manager.score);
-		scoreText.text = a + "";
-		float b = Mathf.Round(score_manager.highscore);
-		highscoText.text = b + "";	
+		scoreText.text = Mathf.Round(score_manager.score) + "";
+		highscoText.text = Mathf.Round(score_manager.highscore) + "";	
 		riseText.text = "× " + score_manager.magnification;
 		sizeText.text = "× " + score_manager.now_scale;	
 		
@@ -77,23 +75,22 @@ public class BlockCheck : MonoBehaviour {
 	/// 125.37 gives "2:5.4"; under a minute only seconds, e.g. 42.26 gives "42.3".
 	/// </summary>
 	private string getTimescore(float f){
-		float a = f / 60;
-		a = Mathf.Floor(a);
-		float b = f % 60;
-		b = Mathf.Round(b * 10)/10;
+		float minutes = f / 60;
+		minutes = Mathf.Floor(minutes);
+		float seconds = f % 60;
+		seconds = Mathf.Round(seconds * 10)/10;
 		string gt;
-		if(a >= 1){
-			gt = a + ":" + b;
+		if(minutes >= 1){
+			gt = minutes + ":" + seconds;
 		}else{
-			gt = b + "";
+			gt = seconds + "";
 		}
 		return gt;
 	}
 
 	private string getCharangeScore(float f){
 		f = Mathf.Round(f * 10)/10;
-		string gt = f + "";
-		return gt;
+		return f + "";
 	}
 
 	
