@@ -11,34 +11,33 @@ public class Ranking : MonoBehaviour {
 	}
 	
 	public void to_ranking_highscore(float highscore,string stage){
-		long ghi = 0;
 		// Truncated, e.g. 123.9 reports 123.
-		ghi = (long)highscore;
-		Debug.Log(stage + "Ranking "+  ghi);
+		long score = (long)highscore;
+		Debug.Log(stage + "Ranking "+  score);
 		//if문 or switch문으로 각 스테이지ID에 대한 점수를 보냄
 		
 		if(stage == "Standard"){	
-			Social.ReportScore(ghi, "YOUR_LEADERBOARD_ID_STANDARD", (bool success) => {
+			Social.ReportScore(score, "YOUR_LEADERBOARD_ID_STANDARD", (bool success) => {
 				if (!success) return;
 			
 			});
 		}if(stage == "BBQ"){	
-			Social.ReportScore(ghi, "YOUR_LEADERBOARD_ID_BBQ", (bool success) => {
+			Social.ReportScore(score, "YOUR_LEADERBOARD_ID_BBQ", (bool success) => {
 				if (!success) return;
 				
 			});
 		}if(stage == "SUSHI"){	
-			Social.ReportScore(ghi, "YOUR_LEADERBOARD_ID_SUSHI", (bool success) => {
+			Social.ReportScore(score, "YOUR_LEADERBOARD_ID_SUSHI", (bool success) => {
 				if (!success) return;
 				
 			});
 		}if(stage == "YAMINABE"){	
-			Social.ReportScore(ghi, "YOUR_LEADERBOARD_ID_YAMINABE", (bool success) => {
+			Social.ReportScore(score, "YOUR_LEADERBOARD_ID_YAMINABE", (bool success) => {
 				if (!success) return;
 				
 			});
 		}if(stage == "GOLDEN"){	
-			Social.ReportScore(ghi, "YOUR_LEADERBOARD_ID_GOLDEN", (bool success) => {
+			Social.ReportScore(score, "YOUR_LEADERBOARD_ID_GOLDEN", (bool success) => {
 				if (!success) return;
 				
 			});
