@@ -22,7 +22,7 @@ public class FollowingCameraScript : MonoBehaviour {
 				Vector3 destination = transform.position + diffPosition;
 				// velocity must persist between frames for SmoothDamp, which closes the gap over
 				// roughly dampTime.
-				transform.position = Vector3.SmoothDamp(transform.position,  new Vector3(destination.x,destination.y,destination.z), ref velocity, dampTime);
+				transform.position = Vector3.SmoothDamp(transform.position,  destination, ref velocity, dampTime);
 			}	
 		}else if(xx){
 			if (target){
