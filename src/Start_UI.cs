@@ -14,9 +14,9 @@ public class Start_UI : MonoBehaviour {
 	void FixedUpdate () {
 	if(score_manager.magnification>1.0f){
 			GameObject _parent = transform.root.gameObject;			
-			GameObject _flag = _parent.transform.FindChild("message_UI").gameObject;
+			GameObject _message = _parent.transform.FindChild("message_UI").gameObject;
 			Debug.Log("_parent" + _parent);
-			_flag.GetComponent<AudioSource>().PlayOneShot(_flag.GetComponent<AudioSource>().clip);		
+			_message.GetComponent<AudioSource>().PlayOneShot(_message.GetComponent<AudioSource>().clip);		
 			score_manager.start = true;
 			Destroy(gameObject);
 		}
