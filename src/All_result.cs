@@ -28,14 +28,14 @@ public class All_result : MonoBehaviour {
 		
 		
 		string mode = "Challenge\r\n";
-		int ms = 	PlayerPrefs.GetInt("challenge_highscore",0);	
-		string re = PlayerPrefs.GetString("rank_Challenge","G");
-		mode+= ms + "stg " + re;
+		int score = 	PlayerPrefs.GetInt("challenge_highscore",0);	
+		string rank_letter = PlayerPrefs.GetString("rank_Challenge","G");
+		mode+= score + "stg " + rank_letter;
 		mode+="\r\nSTAGE SP\r\n";
-		ms = 	PlayerPrefs.GetInt(highscore_pref + "SP",0);	
-		re = PlayerPrefs.GetString(rank_pref + "SP","G");
+		score = 	PlayerPrefs.GetInt(highscore_pref + "SP",0);	
+		rank_letter = PlayerPrefs.GetString(rank_pref + "SP","G");
 		// SP counts as cleared whenever its stored score is nonzero.
-		if(ms!=0){
+		if(score!=0){
 			result_challrenge_text.text = mode + "CLEAR!!";
 		}else{
 			result_challrenge_text.text = mode + "____";
